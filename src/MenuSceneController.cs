@@ -1,7 +1,6 @@
 using UnityEngine;
 using GooglePlayGames;
 using UnityEngine.SocialPlatforms; 
-using GooglePlayGames.BasicApi; 
 
 public class MenuSceneController : MonoBehaviour {
 
