@@ -53,7 +53,7 @@ public class GameOverController : MonoBehaviour {
 		PlayerPrefs.SetInt ("monedasAcumuladas", Global._money);
 
 		//Call PHP
-		string URL =  "http://203.0.113.10/apps/carreraelectoral/call.php?p1="+Global._citizensCoverted+"&p2="+Global.Skin;
+		string URL =  Global.callUrl+"?p1="+Global._citizensCoverted+"&p2="+Global.Skin;
 		
 		WWW www = new WWW(URL);
 

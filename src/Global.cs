@@ -21,6 +21,10 @@ public class Global : MonoBehaviour {
     public static bool jugando;
     public static bool salioTrapito;
     public static bool enable_music = true;
+    /// <summary>
+    /// The game's server script; GameOverController posts scores to it and RankingController reads the totals.
+    /// </summary>
+    public static string callUrl = "http://203.0.113.10/apps/carreraelectoral/call.php";
 
 
     // Use this for initialization

@@ -15,7 +15,7 @@ public class RankingController : MonoBehaviour
 
 		checkMusic();
 
-		string url = "http://203.0.113.10/apps/carreraelectoral/call.php?getScores";
+		string url = Global.callUrl+"?getScores";
 		WWW www = new WWW (url);
 		StartCoroutine(esperoResultado(www));
 	}
