@@ -46,6 +46,7 @@ public class Global : MonoBehaviour {
 		_GameSpeed = 560;
 		_CameraSpeed = 2.6f;
 		_money = 0;
+		_userDistance = 0;
     }
 
     public static void GameOver(){
