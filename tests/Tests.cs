@@ -145,6 +145,23 @@ public class Tests {
 	}
 
 	[Fact]
+	public void RankingShowsTheServersTotalsAfterARunPostsItsScore() {
+		var play = new Play("click MenuSceneClicks loadGame Massa", "wait 0.1", "hit ciudadano", "hit ciudadano", "key Escape", "wait 0.1",
+			"key Escape", "click MenuSceneClicks goTo RankingScene", "wait 0.1");
+		Assert.Equal("2 votos", Text("txtMassa"));
+		play.Do("click RankingSceneClicks volverHome", "wait 0.1", "click MenuSceneClicks rankingGooglePlay");
+		Assert.Equal(("MenuScene", "leaderboard LEADERBOARD_ID_PLACEHOLDER"), (Engine.sceneName, play.lines[^2]));
+	}
+
+	[Fact]
+	public void RankingLabelsKeepTheirTextWhenTheServerCantBeReached() {
+		var play = new Play();
+		Global.callUrl = "http://127.0.0.1:1/call.php";
+		play.Do("click MenuSceneClicks goTo RankingScene", "wait 0.1");
+		Assert.Equal(("RankingScene", "- votos", "- votos", "- votos"), (Engine.sceneName, Text("txtScioli"), Text("txtMacri"), Text("txtMassa")));
+	}
+
+	[Fact]
 	public void SaladaOpensFromTheMenuAndGoesBackByButtonOrEscape() {
 		var play = new Play("click MenuSceneClicks goTo SaladaScene", "wait 0.1", "click SaladaSceneClicks volverHome", "wait 0.1",
 			"click MenuSceneClicks goTo SaladaScene", "wait 0.1", "key Escape");
