@@ -6,6 +6,11 @@ public class SetMusicController : MonoBehaviour {
 	public GameObject btnMusicOff;
 	public GameObject camMenuScene;
 
+	// Applies the stored choice each time the menu opens.
+	void Start(){
+		SetMusic(PlayerPrefs.GetInt("enable_music") == 1);
+	}
+
 	public void SetMusic(bool status){
 
 		// Passing true turns music off and stores 1. Passing false plays it and stores 0. The rest
