@@ -13,8 +13,8 @@ public class GameOverClicks : MonoBehaviour {
 	public static string Picture = "http://203.0.113.10/apps/carreraelectoral/img/logo.png";
 	public static string Name        = "Votos para Todos";
 	public static string Caption     = "Ayudá a tu candidato favorito en estas elecciones!";
-	public static string Description  = "Junté "+Global._citizensCoverted.ToString()+" votos para "+Global.Skin+" en Votos para todos.";
-	public static string descWhatsapp  = "Junté "+Global._citizensCoverted.ToString()+" votos para "+Global.Skin+" en Votos Para Todos. Jugalo gratis en tu celular desde: https://goo.gl/4NYKkn";
+	public static string Description  => "Junté "+Global._citizensCoverted.ToString()+" votos para "+Global.Skin+" en Votos para todos.";
+	public static string descWhatsapp  => "Junté "+Global._citizensCoverted.ToString()+" votos para "+Global.Skin+" en Votos Para Todos. Jugalo gratis en tu celular desde: https://goo.gl/4NYKkn";
 	/*------------ FACEBOOK VARs-------------*/
 	
 	public void irA(string scene){
