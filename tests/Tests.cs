@@ -22,6 +22,17 @@ public class Tests {
 	}
 
 	[Fact]
+	public void MusicTurnedOffStaysOffWhenTheMenuOpensAgainAndAfterARestart() {
+		var play = new Play("click SetMusicController SetMusic true", "click MenuSceneClicks goTo SaladaScene", "wait 0.1", "key Escape", "wait 0");
+		Assert.Equal(("scene MenuScene", "music off"), (play.lines[^4], play.lines[^1]));
+		Assert.Equal((false, null, true), (Global.enable_music, Find("btnMusicOn"), Find("btnMusicOff").activeSelf));
+		Global.enable_music = true;
+		play = new Play(true, "wait 0", Macri, "wait 0.1", "hit ciudadano");
+		Assert.Contains("music off", play.lines);
+		Assert.DoesNotContain(play.lines, l => l.StartsWith("sound") || l == "music on");
+	}
+
+	[Fact]
 	public void ChoosingACandidateRunsThroughLoadingWithTheirRunnerAndImage() {
 		var play = new Play("click MenuSceneClicks loadGame Massa", "wait 0.1");
 		Assert.Equal(new[] { "MenuScene", "LoadingScene", "GameScene" }, Scenes(play));
@@ -162,6 +173,19 @@ public class Tests {
 	}
 
 	[Fact]
+	public void ShareLinksCarryTheScoreAndCandidateOfTheRunShared() {
+		var play = new Play(Macri, "wait 0.1", "hit ciudadano", "key Escape", "wait 0.1", "click GameOverClicks compartirFacebook", "key Escape",
+			Scioli, "wait 0.1", "hit ciudadano", "hit ciudadano", "hit ciudadano", "key Escape", "wait 0.1",
+			"click GameOverClicks compartirFacebook", "click GameOverClicks compartirTwitter", "click GameOverClicks compartirWhatsApp");
+		var links = play.lines.Where(l => l.StartsWith("open ")).ToArray();
+		Assert.Equal(4, links.Length);
+		Assert.All(links[1..], link => Assert.Matches(@"Junt(é|%C3%A9)(%20|\+)3(%20|\+)votos(%20|\+)para(%20|\+)Scioli", link));
+		Assert.StartsWith("open https://www.facebook.com/dialog/feed?", links[1]);
+		Assert.StartsWith("open http://twitter.com/intent/tweet?text=", links[2]);
+		Assert.StartsWith("open whatsapp://send?text=", links[3]);
+	}
+
+	[Fact]
 	public void SaladaOpensFromTheMenuAndGoesBackByButtonOrEscape() {
 		var play = new Play("click MenuSceneClicks goTo SaladaScene", "wait 0.1", "click SaladaSceneClicks volverHome", "wait 0.1",
 			"click MenuSceneClicks goTo SaladaScene", "wait 0.1", "key Escape");
@@ -187,9 +211,12 @@ public class Tests {
 	}
 
 	[Fact]
-	public void KirchnerComesOnlyPastDistance100() {
-		var play = new Play(Macri, "wait 0.1");
+	public void KirchnerComesOnlyPastDistance100AndASecondRunStartsFrom0() {
+		var play = new Play(Macri, "wait 0.1").Jumping(11).Do("key Escape", "wait 0.1", "key Escape", Macri, "wait 0.1");
 		for (int i = 0; i < 10; i++) play.Do("hit patron3");
 		Assert.Equal(0, Count("kirchner"));
+		play.Do("wait 0.9");
+		Assert.Equal(660, Global._GameSpeed);
+		Assert.InRange(Global._userDistance, 1, 2);
 	}
 }
