@@ -133,12 +133,12 @@ public class Tests {
 	[InlineData("key Escape")]
 	[InlineData("hit patron2", "hit choque")]
 	[InlineData("hit ciudadano", "hit boss")]
-	[InlineData("trail")]
+	[InlineData]
 	public void RunEndsOnAFallEscapeNegativeCrowdWeakBossOrTrailingTheCamera(params string[] commands) {
 		var play = new Play();
 		Random.InitState(2);
 		play.Do(Macri, "wait 0.1").Do(commands);
-		if (commands[0] == "trail") play.Jumping(30, overWalls: false);
+		if (commands.Length == 0) play.Jumping(30, overWalls: false);
 		play.Do("wait 0.1");
 		Assert.Equal(new[] { "LoadingScene", "GameOverScene" }, Scenes(play)[^2..]);
 	}
