@@ -134,7 +134,6 @@ public class GameSceneController : MonoBehaviour {
 	void Spawn(){
 		for (int i = 0; i < maxPlatforms; i++) {
 			Vector3 pos;
-			GameObject po;
 			int random;
 			random = Random.Range (1, 11);
 
@@ -160,7 +159,7 @@ public class GameSceneController : MonoBehaviour {
 					//NORMAL 2 URNAS ARRIBA
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron1, pos, Quaternion.identity);
+						Instantiate (patron1, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23.5f;
 				break;
@@ -169,7 +168,7 @@ public class GameSceneController : MonoBehaviour {
 						//pARED
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron2, pos, Quaternion.identity);
+						Instantiate (patron2, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 47f;
 				break;
@@ -178,7 +177,7 @@ public class GameSceneController : MonoBehaviour {
 						//SPIKE
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron3, pos, Quaternion.identity);
+						Instantiate (patron3, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 2f;
 					break;
@@ -187,7 +186,7 @@ public class GameSceneController : MonoBehaviour {
 						//ESQUINA 2 - ARRIBA DERECHA
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron4, pos, Quaternion.identity);
+						Instantiate (patron4, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23.5f;
 				break;
@@ -195,7 +194,7 @@ public class GameSceneController : MonoBehaviour {
 				case 5:
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron1, pos, Quaternion.identity);
+						Instantiate (patron1, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23.5f;
 				break;
@@ -203,7 +202,7 @@ public class GameSceneController : MonoBehaviour {
 				case 6:
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron2, pos, Quaternion.identity);
+						Instantiate (patron2, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 47f;
 				break;
@@ -211,7 +210,7 @@ public class GameSceneController : MonoBehaviour {
 				case 7:
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron1, pos, Quaternion.identity);
+						Instantiate (patron1, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23.5f;
 				break;
@@ -219,7 +218,7 @@ public class GameSceneController : MonoBehaviour {
 				case 8:
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron1, pos, Quaternion.identity);
+						Instantiate (patron1, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23.5f;
 				break;
@@ -227,7 +226,7 @@ public class GameSceneController : MonoBehaviour {
 				case 9:
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron1, pos, Quaternion.identity);
+						Instantiate (patron1, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23.5f;
 				break;
@@ -235,7 +234,7 @@ public class GameSceneController : MonoBehaviour {
 				case 10:
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patron2, pos, Quaternion.identity);
+						Instantiate (patron2, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 47f;
 				break;
@@ -245,7 +244,7 @@ public class GameSceneController : MonoBehaviour {
 						//SOLO AUTITOS
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patronTrapito, pos, Quaternion.identity);
+						Instantiate (patronTrapito, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23f;
 				break;
@@ -257,7 +256,7 @@ public class GameSceneController : MonoBehaviour {
 						//PLATFORMA AUTITOS ARRIBA Y ABAJO  === AGARRARLO / dash
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patronSolo, pos, Quaternion.identity);
+						Instantiate (patronSolo, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 45f;
 				break;
@@ -266,7 +265,7 @@ public class GameSceneController : MonoBehaviour {
 						//PLATFORMA BOTON URNAS
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patronUrnas, pos, Quaternion.identity);
+						Instantiate (patronUrnas, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23f;
 				break;
@@ -275,7 +274,7 @@ public class GameSceneController : MonoBehaviour {
 						//PLATFORMA BOSS
 						pos = new Vector3(originPosition.x + widthLastPlatform + Random.Range(horizontalMin, horizontalMax) 
 						                  , 295.4506f, zIndex);
-						po = (GameObject)Instantiate (patronBoss, pos, Quaternion.identity);
+						Instantiate (patronBoss, pos, Quaternion.identity);
 						originPosition = pos;
 						widthLastPlatform = 23f;
 
@@ -310,13 +309,10 @@ public class GameSceneController : MonoBehaviour {
 
 	void mostrarMensaje(){
         contenedorFrase.SetActive(true);
-        int min = 0;
-        // Integer Range excludes max, giving indices 0–20.
-        int max = frases.Length;
-        
-        int miraAqui = Random.Range(min, max);
+        // Integer Range excludes the upper bound, giving indices 0–20.
+        int indice = Random.Range(0, frases.Length);
 		
-        fraseFrase.text = '"'+frases[miraAqui]+'"';
+        fraseFrase.text = '"'+frases[indice]+'"';
 
 		// Each quote stays visible for 4 s of every 11 s cycle.
 		Invoke("ocultarMensaje", 4f);
