@@ -15,13 +15,13 @@ public class CoinsSpawnController : MonoBehaviour {
 	}
 	
 	void SpawnCoins(){
-		Vector3 newPlatformPosition;
+		Vector3 posicion;
 
 		if(Random.Range(1,2)==1){
 			// spawns must not be empty. Range(0, 0) returns 0, and indexing would then fail.
 			int randomIndex = Random.Range( 0 , spawns.Length ); 
-			newPlatformPosition = new Vector3(spawns[randomIndex].transform.position.x, spawns[randomIndex].transform.position.y, -1f);
-			GameObject monedaObj = (GameObject)Instantiate (moneda, newPlatformPosition, Quaternion.identity);
+			posicion = new Vector3(spawns[randomIndex].transform.position.x, spawns[randomIndex].transform.position.y, -1f);
+			Instantiate (moneda, posicion, Quaternion.identity);
 		}
 	}
 }

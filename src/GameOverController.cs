@@ -55,7 +55,7 @@ public class GameOverController : MonoBehaviour {
 		//Call PHP
 		string URL =  Global.callUrl+"?p1="+Global._citizensCoverted+"&p2="+Global.Skin;
 		
-		WWW www = new WWW(URL);
+		new WWW(URL);
 
 
 	}

@@ -8,8 +8,7 @@ public class btnUrnaController : MonoBehaviour {
     public void fireBoleta(){
 
 		// The ballot spawns exactly at the player's position, including z, with no rotation.
-		GameObject boleta = 
-            (GameObject)Instantiate(Boleta, 
+		Instantiate(Boleta, 
                 new Vector3(this.Player.transform.position.x, this.Player.transform.position.y, this.Player.transform.position.z), 
                 Quaternion.identity);
     }
