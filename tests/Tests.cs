@@ -1,4 +1,4 @@
-// One test for each job of the game, then the rules those jobs rest on; all through example/'s scenes and commands.
+// One test for each thing the game does, then the rules those rest on; all through example/'s scenes and commands.
 using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
