@@ -4,9 +4,8 @@ public class AvionController : MonoBehaviour {
 
 	void Update () {
 		 Vector3 pos = transform.position;
-		 // Step per frame: about -0.033 at 60 fps. It moves left only while a frame takes under
-		 // 0.05 s.
-		 pos.x += Time.deltaTime - 0.05f;
+		 // Moves left 2 units/s (a step of about -0.033 at 60 fps), whatever the frame time.
+		 pos.x -= Time.deltaTime * 2f;
 	 	 transform.position = pos;	     
 		if (pos.x < -10) {
 			Destroy (this.gameObject);

@@ -107,6 +107,11 @@ public class Tests {
 		play.Jumping(25);
 		Assert.Equal(0, Count("trapito"));
 		Assert.True(flyer.position.x < x - 5);
+		var avion = new GameObject("avion").AddComponent<AvionController>().transform;
+		Time.deltaTime = 0.1f;
+		play.Do("wait 1");
+		Time.deltaTime = 0.02f;
+		Assert.Equal(-2, avion.position.x, 1);
 		Assert.DoesNotContain(Engine.Objects, o => o.name == "ciudadano(Clone)" && o.transform.position.x < Find("Main Camera").transform.position.x - 9);
 		for (int i = 0; i < 10 && Count("kirchner") == 0; i++) play.Do("hit patron3");
 		play.Do("hit kirchner", "hit kirchner");

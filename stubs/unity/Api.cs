@@ -39,7 +39,7 @@ public static class Mathf {
 
 public static class Time {
 	public static float time;
-	public static float deltaTime => 0.02f;
+	public static float deltaTime = 0.02f;
 }
 
 public static class Random {
